@@ -730,4 +730,152 @@ namespace NordeNo
             TimeoutWrite = 500;
         }
     }
+    public static class BIDUTCommand
+    {
+        public const byte READ_VERSION_SOFTWARE = 0x01;
+        public const byte START_BOOTLOADER = 0x03;
+        public const byte SEND_INFO_FIRMWARE = 0x04;
+        public const byte SEND_FIRMWARE_BLOCK = 0x05;
+        public const byte READ_SETTINGS = 0x0A;
+        public const byte WRITE_SETTINGS = 0x0B;
+        public const byte READ_VOLUME_VALUE = 0x0C;
+        public const byte WRITE_VOLUME_VALUE = 0x0D;
+        public const byte READ_RELATIVE_VALUE = 0x0E;
+        public const byte WRITE_RELATIVE_VALUE = 0x0F;
+        public const byte DEBUG = 0x10;
+    }
+    public static class HelpValue
+    {
+        // Имя COM-порта, выбранного в главном окне
+        public static string NAMECOM;
+        // Путь к выбранному файлу прошивки
+        public static string ADRESSFIRMWARE;
+    }
+    public class CRC16
+    {
+        // CRC-16/MODBUS: полином 0xA001 (отражённый), начальное значение 0xFFFF
+        public ushort _CRC16(byte[] data, ushort length)
+        {
+            ushort crc = 0xFFFF;
+            for (int i = 0; i < length; i++)
+            {
+                crc ^= data[i];
+                for (int bit = 0; bit < 8; bit++)
+                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
+            }
+            return crc;
+        }
+    }
+    public class CRC32
+    {
+        // CRC-32: полином 0xEDB88320 (отражённый), начальное значение и финальный XOR 0xFFFFFFFF
+        public uint Crc32(byte[] data, uint length)
+        {
+            uint crc = 0xFFFFFFFF;
+            for (uint i = 0; i < length; i++)
+            {
+                crc ^= data[i];
+                for (int bit = 0; bit < 8; bit++)
+                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+            }
+            return ~crc;
+        }
+    }
+    public class ExportTable
+    {
+        // Таблица выбранного типа: объем, мм - объем или мм - литры
+        internal static DataGridView CheckedTable(RadioButton RadioButtonVolume, RadioButton RadioButtonRevation,
+            DataGridView DataGridViewVolume, DataGridView DataGridViewRelative, DataGridView DataGridViewCalculation)
+        {
+            if (RadioButtonVolume.Checked) return DataGridViewVolume;
+            if (RadioButtonRevation.Checked) return DataGridViewRelative;
+            return DataGridViewCalculation;
+        }
+        public void Export(RadioButton RadioButtonVolume, RadioButton RadioButtonRevation, RadioButton RadioButtonCalculation,
+            DataGridView DataGridViewVolume, DataGridView DataGridViewRelative, DataGridView DataGridViewCalculation)
+        {
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "txt files (*.txt)|*.txt";
+            if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
+            DataGridView table = CheckedTable(RadioButtonVolume, RadioButtonRevation, DataGridViewVolume, DataGridViewRelative, DataGridViewCalculation);
+            StringBuilder text = new StringBuilder();
+            foreach (DataGridViewRow row in table.Rows)
+                text.AppendLine(row.Cells[1].Value + "\t" + row.Cells[2].Value + "\t" + row.Cells[3].Value);
+            System.IO.File.WriteAllText(saveFileDialog.FileName, text.ToString());
+        } // экспорт в текстовый файл
+        public void ExportExcel(RadioButton RadioButtonVolume, DataGridView DataGridViewVolume, DataGridView DataGridViewRelative,
+            RadioButton RadioButtonRevation, RadioButton RadioButtonCalculation, DataGridView DataGridViewCalculation)
+        {
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "Excel (*.xlsx)|*.xlsx";
+            if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
+            DataGridView table = CheckedTable(RadioButtonVolume, RadioButtonRevation, DataGridViewVolume, DataGridViewRelative, DataGridViewCalculation);
+            Excel.Application excel = new Excel.Application();
+            Excel.Workbook workbook = excel.Workbooks.Add();
+            Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
+            for (int i = 0; i < table.Rows.Count; i++)
+                for (int j = 1; j <= 3; j++)
+                    sheet.Cells[i + 1, j] = table.Rows[i].Cells[j].Value;
+            workbook.SaveAs(saveFileDialog.FileName);
+            workbook.Close();
+            excel.Quit();
+        } // экспорт в Excel
+    }
+    public class ImportTable
+    {
+        System.Collections.Generic.List<int[]> rows = new System.Collections.Generic.List<int[]>();
+
+        public void ImportTXT(RadioButton RadioButtonVolume, RadioButton RadioButtonRevation, DataGridView DataGridViewVolume,
+            DataGridView DataGridViewRelative, DataGridView DataGridViewCalculation, RadioButton RadioButtonCalculation)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "txt files (*.txt)|*.txt";
+            if (openFileDialog.ShowDialog() != DialogResult.OK) return;
+            foreach (string line in System.IO.File.ReadAllLines(openFileDialog.FileName))
+                if (!AddRow(line.Split('\t'))) return;
+            Fill(RadioButtonVolume, RadioButtonRevation, DataGridViewVolume, DataGridViewRelative, DataGridViewCalculation);
+        } // импорт из текстового файла
+        public void ImportExcel(RadioButton RadioButtonVolume, RadioButton RadioButtonRevation, RadioButton RadioButtonCalculation,
+            DataGridView DataGridViewVolume, DataGridView DataGridViewRelative, DataGridView DataGridViewCalculation)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Excel (*.xlsx)|*.xlsx";
+            if (openFileDialog.ShowDialog() != DialogResult.OK) return;
+            Excel.Application excel = new Excel.Application();
+            Excel.Workbook workbook = excel.Workbooks.Open(openFileDialog.FileName);
+            Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
+            bool correct = true;
+            for (int i = 1; correct && ((Excel.Range)sheet.Cells[i, 1]).Value2 != null; i++)
+                correct = AddRow(new object[] { ((Excel.Range)sheet.Cells[i, 1]).Value2, ((Excel.Range)sheet.Cells[i, 2]).Value2, ((Excel.Range)sheet.Cells[i, 3]).Value2 });
+            workbook.Close();
+            excel.Quit();
+            if (correct) Fill(RadioButtonVolume, RadioButtonRevation, DataGridViewVolume, DataGridViewRelative, DataGridViewCalculation);
+        } // импорт из Excel
+        // Строка файла: номер и два целых значения
+        bool AddRow(object[] cells)
+        {
+            int[] row = new int[3];
+            for (int i = 0; i < 3; i++)
+            {
+                if (cells.Length != 3 || !int.TryParse(Convert.ToString(cells[i], System.Globalization.CultureInfo.InvariantCulture), out row[i]))
+                {
+                    MessageBox.Show("Неправильные значения в файле", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+            }
+            rows.Add(row);
+            return true;
+        }
+        // Все три таблицы очищаются: FormMain.EquallyTable затем дополняет остальные две
+        void Fill(RadioButton RadioButtonVolume, RadioButton RadioButtonRevation,
+            DataGridView DataGridViewVolume, DataGridView DataGridViewRelative, DataGridView DataGridViewCalculation)
+        {
+            DataGridViewVolume.Rows.Clear();
+            DataGridViewRelative.Rows.Clear();
+            DataGridViewCalculation.Rows.Clear();
+            DataGridView table = ExportTable.CheckedTable(RadioButtonVolume, RadioButtonRevation, DataGridViewVolume, DataGridViewRelative, DataGridViewCalculation);
+            foreach (int[] row in rows)
+                table.Rows.Add(new object[] { Properties.Resources.Plus10, row[0], row[1], row[2], Properties.Resources.Minus10 });
+        }
+    }
 }

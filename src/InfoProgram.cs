@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace NordeNo
+{
+	public partial class InfoProgram : Form
+	{
+		public InfoProgram()
+		{
+			this.InitializeComponent();
+			this.labelVersion.Text = "Версия " + Application.ProductVersion;
+		}
+	}
+}
