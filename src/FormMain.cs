@@ -306,7 +306,7 @@ namespace NordeNo
                 Errors("Ошибка при записи", "Количетсво точек больше длины датчика уровня топлива. Необходимо удалить точки до длины ДУТа.", "Не верное количество точек, Ошибка при записи.");
                 return;
             }
-            if (int.TryParse(TextBoxAddressBIDut.Text, out int int_check) == false && int_check < 255)
+            if (int.TryParse(TextBoxAddressBIDut.Text, out int int_check) == false || int_check < 0 || int_check > 255)
             {
                 Errors("Ошибка при записи", "Неправильный сетевой адрес", "Неверный сетевой адрес");
                 return;

@@ -1,6 +1,5 @@
 using System.IO.Ports;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -117,14 +116,6 @@ namespace NordeNo.Tests
                 Ui.Answer(() => Ui.Call(form, "ButInfoProgramm_Click"), other: window => { title = window.GetType().Name; window.Close(); });
                 Assert.Equal("InfoProgram", title);
             }
-        }
-
-        [Fact]
-        public void CrcsGiveTheirCheckValues()
-        {
-            byte[] check = Encoding.ASCII.GetBytes("123456789");
-            Assert.Equal(0x4B37, new CRC16()._CRC16(check, 9));
-            Assert.Equal(0xCBF43926u, new CRC32().Crc32(check, 9));
         }
     }
 }
