@@ -38,7 +38,7 @@ namespace NordeNo
 			base.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			base.MaximizeBox = false;
 			base.Name = "InfoProgram";
-			base.StartPosition = global::System.Windows.Forms.FormStartPosition.CenterParent;
+			base.StartPosition = global::System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "О программе";
 			base.ResumeLayout(false);
 		}

@@ -7,7 +7,7 @@ namespace NordeNo
 		public InfoProgram()
 		{
 			this.InitializeComponent();
-			this.labelVersion.Text = "Версия " + Application.ProductVersion;
+			this.labelVersion.Text = "Версия " + typeof(InfoProgram).Assembly.GetName().Version;
 		}
 	}
 }
