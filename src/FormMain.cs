@@ -486,10 +486,10 @@ namespace NordeNo
                 RowCount = DataGridViewVolume.Rows.Count;
                 for (int i = 1; i < RowCount; i++)
                 {
-                    // In the volume table each litre value must be greater than the previous one
-                    // and below Range. For example, with 1024 the values 10, 20, 1023 pass but
-                    // 1024 fails.
-                    if (System.Convert.ToInt32(DataGridViewVolume.Rows[i].Cells[2].Value) > System.Convert.ToInt32(DataGridViewVolume.Rows[i - 1].Cells[2].Value) && System.Convert.ToInt32(DataGridViewVolume.Rows[i].Cells[2].Value) < Range)
+                    // In the volume table each litre value must be greater than the previous one,
+                    // and each unit value below Range. For example, with 1024 the units 10, 20,
+                    // 1023 pass but 1024 fails.
+                    if (System.Convert.ToInt32(DataGridViewVolume.Rows[i].Cells[2].Value) > System.Convert.ToInt32(DataGridViewVolume.Rows[i - 1].Cells[2].Value) && System.Convert.ToInt32(DataGridViewVolume.Rows[i].Cells[3].Value) < Range && System.Convert.ToInt32(DataGridViewVolume.Rows[i - 1].Cells[3].Value) < Range)
                     {
                         DataGridViewVolume.Rows[i].Cells[2].Style.BackColor = Color.FromArgb(0x40, 0x40, 0x40);
                     }
@@ -550,8 +550,8 @@ namespace NordeNo
                 RowCountAll = DataGridViewVolume.Rows.Count;
                 for (int i = 0; i < RowCountAll; i++)
                 {
-                    DataGridViewRelative.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count+1,0, 0, removeRow });
-                    DataGridViewCalculation.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count+1,0, 0, removeRow });
+                    if (DataGridViewRelative.Rows.Count < RowCountAll) DataGridViewRelative.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count+1,0, 0, removeRow });
+                    if (DataGridViewCalculation.Rows.Count < RowCountAll) DataGridViewCalculation.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count+1,0, 0, removeRow });
                 }
                 TypeEqually = 1;
             }
@@ -560,8 +560,8 @@ namespace NordeNo
                 RowCountAll = DataGridViewRelative.Rows.Count;
                 for (int i = 0; i < RowCountAll; i++)
                 {
-                    DataGridViewCalculation.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count + 1,0, 0, removeRow });
-                    DataGridViewVolume.Rows.Add(new Object[] { addRow, DataGridViewVolume.Rows.Count + 1,0, 0, removeRow });
+                    if (DataGridViewCalculation.Rows.Count < RowCountAll) DataGridViewCalculation.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count + 1,0, 0, removeRow });
+                    if (DataGridViewVolume.Rows.Count < RowCountAll) DataGridViewVolume.Rows.Add(new Object[] { addRow, DataGridViewVolume.Rows.Count + 1,0, 0, removeRow });
                 }
                 TypeEqually = 0;
             }
@@ -570,8 +570,8 @@ namespace NordeNo
                 RowCountAll = DataGridViewCalculation.Rows.Count;
                 for (int i = 0; i < RowCountAll; i++)
                 {
-                    DataGridViewRelative.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count + 1, 0, 0, removeRow });
-                    DataGridViewVolume.Rows.Add(new Object[] { addRow, DataGridViewVolume.Rows.Count + 1, 0, 0, removeRow });
+                    if (DataGridViewRelative.Rows.Count < RowCountAll) DataGridViewRelative.Rows.Add(new Object[] { addRow, DataGridViewRelative.Rows.Count + 1, 0, 0, removeRow });
+                    if (DataGridViewVolume.Rows.Count < RowCountAll) DataGridViewVolume.Rows.Add(new Object[] { addRow, DataGridViewVolume.Rows.Count + 1, 0, 0, removeRow });
                 }
                 TypeEqually = 2;
             }
@@ -745,7 +745,7 @@ namespace NordeNo
                     return;
                 }
                 
-                if (FailedRecord(answer1) == false& FailedRecord(answer1) == false)
+                if (FailedRecord(answer1) == false || FailedRecord(answer2) == false)
                     
                 {
                     return;
@@ -819,6 +819,7 @@ namespace NordeNo
             }
 
             loaderFirmware.ShowDialog();  
+            loaderFirmware.Dispose();
         }
         /// <summary>
         /// Returns the device state from the version query: 0 bootloader, 1 no answer, 2 running
@@ -1450,9 +1451,10 @@ namespace NordeNo
                 DataGridViewCalculation.Rows.Clear();
             }
 
-            // Rows are appended up to LengthDUT / 10. With 3 counted rows and a length of 500,
-            // rows labelled 4 to 50 are added with 40 to 500 mm.
-            for (int i = CountRow; i < (LengthDUT / 10); i++)
+            // Rows are appended up to LengthDUT / 10, and to no more than the 500 rows the device
+            // holds. With 3 counted rows and a length of 500, 4 rows are kept and rows labelled 5
+            // to 50 are added with 50 to 500 mm.
+            for (int i = DataGridViewCalculation.Rows.Count; i < Math.Min(LengthDUT / 10, 500); i++)
             { 
                 DataGridViewVolume.Rows.Add(new Object[] { addRow, i + 1, 0, 0, removeRow });
                 int startCount = DataGridViewRelative.Rows.Count;

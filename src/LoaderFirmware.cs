@@ -90,7 +90,7 @@ namespace NordeNo
 					if (this.NameFileFirmware != "" && this.NameFileFirmware != null)
 					{
 						FileInfo fileInfo = new FileInfo(this.NameFileFirmware);
-						BinaryReader binaryReader = new BinaryReader(File.Open(this.NameFileFirmware, FileMode.Open));
+						BinaryReader binaryReader = new BinaryReader(File.Open(this.NameFileFirmware, FileMode.Open, FileAccess.Read));
 						byte[] array = new byte[fileInfo.Length];
 						binaryReader.Read(array, 0, (int)fileInfo.Length);
 						binaryReader.Close();
@@ -98,6 +98,12 @@ namespace NordeNo
 						byte[] bufValue4;
 						bool flag4;
 						this.protocol.SendFirmwareInfo(fileInfo.Length, num2, BIDUTCommand.SEND_INFO_FIRMWARE, 1024, out bufValue4, out flag4);
+						// A firmware info or block the unit does not acknowledge ends the update
+						// through the catch below.
+						if (!flag4)
+						{
+							throw new IOException();
+						}
 						this.textBoxStatusLoader.AppendText("Данные о прошивке отправлены" + Environment.NewLine);
 						// Rounds up so a partial last block is sent, e.g. 1300 bytes gives 2 full
 						// blocks plus 1, so 3.
@@ -117,6 +123,10 @@ namespace NordeNo
 							byte[] bufValue5;
 							bool flag5;
 							this.protocol.SendFirmwareBlock(array, (ushort)i, (uint)fileInfo.Length, BIDUTCommand.SEND_FIRMWARE_BLOCK, 9, out bufValue5, out flag5);
+							if (!flag5)
+							{
+								throw new IOException();
+							}
 							this.progressBar1.Value = this.progressBar1.Value + value;
 						}
 					}

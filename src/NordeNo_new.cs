@@ -149,7 +149,7 @@ namespace NordeNo
             // final CRC byte. The result of verification is not checked here, so a failed reply
             // still produces an array (possibly empty).
             ReadAnswer = new byte[count];
-            Array.Copy(BufferRead, ReadAnswer, ReadAnswer.Length);
+            if (BufferRead != null) Array.Copy(BufferRead, ReadAnswer, ReadAnswer.Length);
         } // передачи пакета новой прошивки для загрузчика
         public void SendFirmwareInfo(long FirmwareLength, uint FirmwareCRC32, byte Command, int len, out byte[] ReadAnswer, out bool _SuccessfulVerification)
         {
@@ -425,6 +425,7 @@ namespace NordeNo
             BufferSend[1] = (byte)(LengthPacket);
             BufferSend[2] = (byte)(LengthPacket >> 8);
             BufferSend[3] = Command;
+            Array.Clear(BufferSend, 4, 2 * TABLE_ROWS);
             for (uint i = 0, k = 0; i < Table.Length; i++, k = k + 2)
             {
                 byte[] twoBytes = BitConverter.GetBytes(Table[i]);
@@ -442,7 +443,7 @@ namespace NordeNo
             // As in SendFirmwareBlock, this copies without checking the command byte or the result
             // of verification, and it leaves out the last CRC byte.
             _Answer2 = new byte[count];
-            Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
+            if (BufferRead != null) Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
         } //запись таблицы относ. значений
         public void DebugBIDut(byte Command, byte power, out byte[] _Answer2, out bool _SuccessfulVerification)
         {
@@ -565,7 +566,9 @@ namespace NordeNo
                 Count = 0;
                 return Count;
             }
-            return Count;
+            // The buffer ended before a whole frame with a matching CRC was read.
+            _SuccessfulVerification = false;
+            return 0;
         }
         #endregion// all
     }
@@ -694,10 +697,17 @@ namespace NordeNo
                 if (Command == 0x0C) Thread.Sleep(1200);
                 if (Command == 0x0E) Thread.Sleep(1200);
                 byte[] BufferRead = new byte[len];
-                // A single Read can return fewer than len bytes, and the count it returns is
-                // ignored. Any unread tail stays as zeros, which the frame parser then rejects on
-                // the CRC.
-                _serialPort.Read(BufferRead, 0, len);
+                // A single Read can return fewer than len bytes, so reading goes on until the
+                // frame's declared length has arrived or nothing more comes within TimeoutRead.
+                // Any unread tail stays as zeros, which the frame parser then rejects on the CRC.
+                int count = _serialPort.Read(BufferRead, 0, len);
+                _serialPort.ReadTimeout = _setup.TimeoutRead;
+                try
+                {
+                    while (count < 3 || count < Math.Min(len, BufferRead[1] | BufferRead[2] << 8))
+                        count += _serialPort.Read(BufferRead, count, len - count);
+                }
+                catch (TimeoutException) { }
                 answer = BufferRead;
             }
             else answer = null;

@@ -9,7 +9,8 @@ namespace NordeNo.Device
     static class Program
     {
         static readonly CRC16 crc16 = new CRC16();
-        static FileStream port;
+        // One stream each way: a single read-write FileStream sent bytes it had read back out.
+        static FileStream input, output;
         // Version 1.0; bytes 4-14 of the settings write: address 1, volume table, the rest zero.
         static readonly byte[] version = { 1, 0 };
         static readonly byte[] settings = { 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
@@ -21,7 +22,8 @@ namespace NordeNo.Device
 
         static void Main(string[] args)
         {
-            port = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            input = new FileStream(args[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            output = new FileStream(args[0], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             Console.WriteLine("device: listening on " + args[0]);
             while (true)
             {
@@ -51,7 +53,7 @@ namespace NordeNo.Device
             byte[] data = new byte[count];
             for (int done = 0; done < count; )
             {
-                int got = port.Read(data, done, count - done);
+                int got = input.Read(data, done, count - done);
                 if (got == 0) Environment.Exit(0);
                 done += got;
             }
@@ -152,8 +154,8 @@ namespace NordeNo.Device
             ushort crc = crc16._CRC16(frame, (ushort)(size - 2));
             frame[size - 2] = (byte)crc;
             frame[size - 1] = (byte)(crc >> 8);
-            port.Write(frame, 0, size);
-            port.Flush();
+            output.Write(frame, 0, size);
+            output.Flush();
         }
     }
 }

@@ -135,6 +135,12 @@ namespace NordeNo.Tests
                 var seen = Ui.Answer(() => Ui.Call(form, "ButWriteData_Click"));
                 Assert.StartsWith("Ошибка: Неправильные значения", Assert.Single(seen));
                 Assert.Equal(Color.Red, volume.Rows[1].Cells[2].Style.BackColor);
+
+                // Units past the chosen 1024 range are refused too.
+                volume.Rows[1].Cells[2].Value = 20;
+                volume.Rows[2].Cells[3].Value = 5000;
+                seen = Ui.Answer(() => Ui.Call(form, "ButWriteData_Click"));
+                Assert.StartsWith("Ошибка: Неправильные значения", Assert.Single(seen));
             }
         }
 

@@ -73,6 +73,17 @@ namespace NordeNo.Tests
                     Assert.Equal(50, Ui.Grid(form, name).Rows.Count);
                 Assert.Equal(500, Ui.Column(Ui.Grid(form, "DataGridViewCalculation"), 2).Last());
 
+                // Rows holding values stay, and the tables still end at one row per 10 mm.
+                for (int i = 0; i < 3; i++)
+                    Ui.Grid(form, "DataGridViewVolume").Rows[i].Cells[2].Value = (i + 1) * 10;
+                length.Text = "400";
+                Assert.Equal(40, Ui.Grid(form, "DataGridViewVolume").Rows.Count);
+                Assert.Equal(30, Ui.Column(Ui.Grid(form, "DataGridViewVolume"), 2)[2]);
+
+                // The unit holds no more than 500 rows.
+                length.Text = "6000";
+                Assert.Equal(500, Ui.Grid(form, "DataGridViewCalculation").Rows.Count);
+
                 length.Text = "200";
                 var seen = Ui.Answer(() => Ui.Call(form, "TextBoxLengthDUT_KeyUp", new KeyEventArgs(Keys.Return)));
                 Assert.Equal(new[] { "Внимание: Длина дута не может быть меньше 300 мм" }, seen);

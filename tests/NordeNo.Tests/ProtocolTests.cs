@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Text;
 using Xunit;
 
@@ -30,6 +31,16 @@ namespace NordeNo.Tests
             foreach (byte item in (byte[])frame.Clone())
                 count = parser.ReadProtocol(item, frame, out verified, count);
             Assert.Equal(!corrupt, verified);
+        }
+
+        // A reply that ends before its declared 16 bytes is refused, not passed on in part.
+        [Fact]
+        public void ReplyCutShortIsRefused()
+        {
+            object[] args = { new byte[] { 0xAA, 16, 0, 0x0A, 1, 2, 3, 4 }, true };
+            MethodInfo check = typeof(ProtocolBIDUT).GetMethod("CheckBytes", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal(0, check.Invoke(new ProtocolBIDUT(), args));
+            Assert.False((bool)args[1]);
         }
     }
 }
