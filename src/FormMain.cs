@@ -36,7 +36,7 @@ namespace NordeNo
         private System.Windows.Forms.Label SpeedNameLabel;
         private System.Windows.Forms.ComboBox COMPortComboBox;
         private System.Windows.Forms.Label SpeedTextLabel;
-        private System.Windows.Forms.CheckBox СheckBoxLiquidCoefficient;
+        private System.Windows.Forms.CheckBox CheckBoxLiquidCoefficient;
         private System.Windows.Forms.TextBox TextBoxLiquidCoefficient;
         private System.Windows.Forms.Button ButUpdateFirmware;
         private System.Windows.Forms.TextBox OffsetTextBox;
@@ -334,7 +334,7 @@ namespace NordeNo
                     return;
                 }
             }
-            if(СheckBoxLiquidCoefficient.Checked == true)
+            if(CheckBoxLiquidCoefficient.Checked == true)
             {
                 // Bit 0 of the flag byte marks the liquid coefficient as enabled. The read side
                 // tests the same bit in answer[11].
@@ -683,9 +683,9 @@ namespace NordeNo
                 return;
             }
             if((answer[11] & 1)!=0)
-                СheckBoxLiquidCoefficient.Checked = true;
+                CheckBoxLiquidCoefficient.Checked = true;
             else
-                СheckBoxLiquidCoefficient.Checked = false;
+                CheckBoxLiquidCoefficient.Checked = false;
             if ((answer[11] & 2) != 0)
                 ChoosenRange = 1;
             else
@@ -1180,7 +1180,7 @@ namespace NordeNo
                 ButExport.Enabled = true; ButImport.Enabled = true; ButReadData.Enabled = true; ButWriteData.Enabled = true; 
                 RadioButtonRevation.Enabled = true; RadioButtonVolume.Enabled = true; RadioButtonCalculation.Enabled = true; 
                 ButClearTable.Enabled = true; ButUpdateFirmware.Enabled = true; comboBoxRange.Enabled = true;
-                СheckBoxLiquidCoefficient.Enabled = true;
+                CheckBoxLiquidCoefficient.Enabled = true;
                 TextBoxLengthDUT.Enabled = true;
             }
             else
@@ -1188,7 +1188,7 @@ namespace NordeNo
                 ButExport.Enabled = false; ButImport.Enabled = false; ButReadData.Enabled = false; ButWriteData.Enabled = false; 
                 RadioButtonRevation.Enabled = false; RadioButtonVolume.Enabled = false; RadioButtonCalculation.Enabled = false;
                 ButClearTable.Enabled = false; ButUpdateFirmware.Enabled = false; comboBoxRange.Enabled= false;
-                СheckBoxLiquidCoefficient.Enabled = false;
+                CheckBoxLiquidCoefficient.Enabled = false;
                 TextBoxLengthDUT.Enabled = false;
             }
         }
@@ -1311,9 +1311,9 @@ namespace NordeNo
             InfoProgram infoProgram = new InfoProgram();
             infoProgram.ShowDialog();
         }
-        void СheckBoxLiquidCoefficient_CheckedChanged(object sender, EventArgs e)
+        void CheckBoxLiquidCoefficient_CheckedChanged(object sender, EventArgs e)
         {
-            if (СheckBoxLiquidCoefficient.Checked == true)
+            if (CheckBoxLiquidCoefficient.Checked == true)
             {
                 TextBoxLiquidCoefficient.Visible = true;
             }
@@ -1538,7 +1538,7 @@ namespace NordeNo
             this.SpeedTextLabel = new System.Windows.Forms.Label();
             this.SpeedNameLabel = new System.Windows.Forms.Label();
             this.COMPortComboBox = new System.Windows.Forms.ComboBox();
-            this.СheckBoxLiquidCoefficient = new System.Windows.Forms.CheckBox();
+            this.CheckBoxLiquidCoefficient = new System.Windows.Forms.CheckBox();
             this.TextBoxLiquidCoefficient = new System.Windows.Forms.TextBox();
             this.ButUpdateFirmware = new System.Windows.Forms.Button();
             this.OffsetTextBox = new System.Windows.Forms.TextBox();
@@ -2071,25 +2071,25 @@ namespace NordeNo
             this.COMPortComboBox.TabIndex = 0;
             this.COMPortComboBox.Click += new System.EventHandler(this.COMPortComboBox_Click);
             // 
-            // СheckBoxLiquidCoefficient
+            // CheckBoxLiquidCoefficient
             // 
-            this.СheckBoxLiquidCoefficient.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.СheckBoxLiquidCoefficient.AutoEllipsis = true;
-            this.СheckBoxLiquidCoefficient.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
-            this.СheckBoxLiquidCoefficient.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.СheckBoxLiquidCoefficient.FlatAppearance.BorderSize = 3;
-            this.СheckBoxLiquidCoefficient.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.СheckBoxLiquidCoefficient.Font = new System.Drawing.Font("Segoe UI Semibold", 8.75F, System.Drawing.FontStyle.Bold);
-            this.СheckBoxLiquidCoefficient.ForeColor = System.Drawing.Color.White;
-            this.СheckBoxLiquidCoefficient.Location = new System.Drawing.Point(1, 530);
-            this.СheckBoxLiquidCoefficient.Margin = new System.Windows.Forms.Padding(0);
-            this.СheckBoxLiquidCoefficient.Name = "СheckBoxLiquidCoefficient";
-            this.СheckBoxLiquidCoefficient.Size = new System.Drawing.Size(122, 41);
-            this.СheckBoxLiquidCoefficient.TabIndex = 26;
-            this.СheckBoxLiquidCoefficient.Text = "Топливный коэффициент";
-            this.СheckBoxLiquidCoefficient.UseVisualStyleBackColor = false;
-            this.СheckBoxLiquidCoefficient.Visible = false;
-            this.СheckBoxLiquidCoefficient.CheckedChanged += new System.EventHandler(this.СheckBoxLiquidCoefficient_CheckedChanged);
+            this.CheckBoxLiquidCoefficient.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.CheckBoxLiquidCoefficient.AutoEllipsis = true;
+            this.CheckBoxLiquidCoefficient.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
+            this.CheckBoxLiquidCoefficient.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.CheckBoxLiquidCoefficient.FlatAppearance.BorderSize = 3;
+            this.CheckBoxLiquidCoefficient.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.CheckBoxLiquidCoefficient.Font = new System.Drawing.Font("Segoe UI Semibold", 8.75F, System.Drawing.FontStyle.Bold);
+            this.CheckBoxLiquidCoefficient.ForeColor = System.Drawing.Color.White;
+            this.CheckBoxLiquidCoefficient.Location = new System.Drawing.Point(1, 530);
+            this.CheckBoxLiquidCoefficient.Margin = new System.Windows.Forms.Padding(0);
+            this.CheckBoxLiquidCoefficient.Name = "CheckBoxLiquidCoefficient";
+            this.CheckBoxLiquidCoefficient.Size = new System.Drawing.Size(122, 41);
+            this.CheckBoxLiquidCoefficient.TabIndex = 26;
+            this.CheckBoxLiquidCoefficient.Text = "Топливный коэффициент";
+            this.CheckBoxLiquidCoefficient.UseVisualStyleBackColor = false;
+            this.CheckBoxLiquidCoefficient.Visible = false;
+            this.CheckBoxLiquidCoefficient.CheckedChanged += new System.EventHandler(this.CheckBoxLiquidCoefficient_CheckedChanged);
             // 
             // TextBoxLiquidCoefficient
             // 
@@ -2424,7 +2424,7 @@ namespace NordeNo
             this.Controls.Add(this.OffsetTextBox);
             this.Controls.Add(this.ButUpdateFirmware);
             this.Controls.Add(this.TextBoxLiquidCoefficient);
-            this.Controls.Add(this.СheckBoxLiquidCoefficient);
+            this.Controls.Add(this.CheckBoxLiquidCoefficient);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.ButInfoProgramm);

@@ -34,7 +34,7 @@ namespace NordeNo.Tests
                 DataGridView volume = FillVolumeTable(form);
                 Ui.Get<TextBox>(form, "TextBoxAddressBIDut").Text = "7";
                 Ui.Get<TextBox>(form, "OffsetTextBox").Text = "12";
-                Ui.Get<CheckBox>(form, "СheckBoxLiquidCoefficient").Checked = true;
+                Ui.Get<CheckBox>(form, "CheckBoxLiquidCoefficient").Checked = true;
                 Ui.Get<TextBox>(form, "TextBoxLiquidCoefficient").Text = "0.5";
                 Ui.Get<ComboBox>(form, "comboBoxRange").SelectedIndex = 1;
                 Assert.Empty(Ui.Answer(() => Ui.Call(form, "ButWriteData_Click")));
@@ -43,7 +43,7 @@ namespace NordeNo.Tests
                 Ui.Get<TextBox>(form, "TextBoxAddressBIDut").Text = "";
                 Ui.Get<TextBox>(form, "OffsetTextBox").Text = "";
                 Ui.Get<TextBox>(form, "TextBoxLengthDUT").Text = "";
-                Ui.Get<CheckBox>(form, "СheckBoxLiquidCoefficient").Checked = false;
+                Ui.Get<CheckBox>(form, "CheckBoxLiquidCoefficient").Checked = false;
                 Ui.Get<ComboBox>(form, "comboBoxRange").SelectedIndex = 0;
                 Assert.Empty(Ui.Answer(() => Ui.Call(form, "ButReadData_Click")));
 
@@ -51,7 +51,7 @@ namespace NordeNo.Tests
                 Assert.Equal("7", Ui.Get<TextBox>(form, "TextBoxAddressBIDut").Text);
                 Assert.Equal("12", Ui.Get<TextBox>(form, "OffsetTextBox").Text);
                 Assert.Equal("300", Ui.Get<TextBox>(form, "TextBoxLengthDUT").Text);
-                Assert.True(Ui.Get<CheckBox>(form, "СheckBoxLiquidCoefficient").Checked);
+                Assert.True(Ui.Get<CheckBox>(form, "CheckBoxLiquidCoefficient").Checked);
                 Assert.Equal(0.5, double.Parse(Ui.Get<TextBox>(form, "TextBoxLiquidCoefficient").Text));
                 Assert.Equal(1, Ui.Get<ComboBox>(form, "comboBoxRange").SelectedIndex);
                 Assert.Equal(30, volume.Rows.Count);

@@ -96,7 +96,7 @@ namespace NordeNo.Tests
         {
             using (FormMain form = Ui.Open())
             {
-                CheckBox checkBox = Ui.Get<CheckBox>(form, "СheckBoxLiquidCoefficient");
+                CheckBox checkBox = Ui.Get<CheckBox>(form, "CheckBoxLiquidCoefficient");
                 TextBox box = Ui.Get<TextBox>(form, "TextBoxLiquidCoefficient");
                 checkBox.Checked = true;
                 Assert.True(box.Visible);
