@@ -32,18 +32,10 @@ namespace NordeNo
 			this.EnabledButtons(false);
 			Cursor.Current = Cursors.WaitCursor;
 			CRC32 crc = new CRC32();
-			int num = 0;
 			this.textBoxStatusLoader.Text = "Вход в загрузчик" + Environment.NewLine;
-			uint num2 = default(uint);
-			byte[] bufValue;
-			bool flag;
-			byte[] bufValue2;
-			bool flag2;
-			byte[] bufValue3;
-			bool flag3;
 			try
 			{
-				if (!this.COMport.IsOpened())
+				if (!this.serialPort.IsOpened())
 				{
 					try
 					{
@@ -63,17 +55,17 @@ namespace NordeNo
 					}
 				}
 				// Bytes 5 and 6 of the reply are shown as major and minor version.
-				int infoSensor = this.protocol.GetInfoSensor(BIDUTCommand.READ_VERSION_SOFTWARE, 1024, out bufValue, out flag);
-				this.LabelStatus.Text = "Версия ПО в устройстве: " + bufValue[5].ToString() + "." + bufValue[6].ToString();
+				this.protocol.GetInfoSensor(BIDUTCommand.READ_VERSION_SOFTWARE, 1024, out byte[] versionReply, out bool versionVerified);
+				this.LabelStatus.Text = "Версия ПО в устройстве: " + versionReply[5].ToString() + "." + versionReply[6].ToString();
 				// When byte 5 is zero, the bootloader command is skipped and erasing starts
 				// directly.
-				if (bufValue[5] != 0)
+				if (versionReply[5] != 0)
 				{
 					this.protocol.StartBootloader(BIDUTCommand.START_BOOTLOADER);
 				}
 				this.textBoxStatusLoader.AppendText("Стирание флеш памяти" + Environment.NewLine);
-				int numRecvBytes = this.protocol.EraseFirmware(2, 8, out bufValue2, out flag2);
-				if (!flag2)
+				this.protocol.EraseFirmware(2, 8, out byte[] eraseReply, out bool eraseVerified);
+				if (!eraseVerified)
 				{
 					MessageBox.Show("Проверьте подключение устройства", "Ошибка при стирании флеш памяти", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					this.LabelStatus.Text = "Нет ответа от устройства";
@@ -91,53 +83,48 @@ namespace NordeNo
 					{
 						FileInfo fileInfo = new FileInfo(this.NameFileFirmware);
 						BinaryReader binaryReader = new BinaryReader(File.Open(this.NameFileFirmware, FileMode.Open, FileAccess.Read));
-						byte[] array = new byte[fileInfo.Length];
-						binaryReader.Read(array, 0, (int)fileInfo.Length);
+						byte[] firmware = new byte[fileInfo.Length];
+						binaryReader.Read(firmware, 0, (int)fileInfo.Length);
 						binaryReader.Close();
-						num2 = crc.Crc32(array, (uint)fileInfo.Length);
-						byte[] bufValue4;
-						bool flag4;
-						this.protocol.SendFirmwareInfo(fileInfo.Length, num2, BIDUTCommand.SEND_INFO_FIRMWARE, 1024, out bufValue4, out flag4);
+						uint firmwareCrc32 = crc.Crc32(firmware, (uint)fileInfo.Length);
+						this.protocol.SendFirmwareInfo(fileInfo.Length, firmwareCrc32, BIDUTCommand.SEND_INFO_FIRMWARE, 1024, out byte[] infoReply, out bool infoVerified);
 						// A firmware info or block the unit does not acknowledge ends the update
 						// through the catch below.
-						if (!flag4)
+						if (!infoVerified)
 						{
 							throw new IOException();
 						}
 						this.textBoxStatusLoader.AppendText("Данные о прошивке отправлены" + Environment.NewLine);
 						// Rounds up so a partial last block is sent, e.g. 1300 bytes gives 2 full
 						// blocks plus 1, so 3.
-						num = (int)fileInfo.Length / 512;
+						int blockCount = (int)fileInfo.Length / 512;
 						if ((int)fileInfo.Length % 512 > 0)
 						{
-							num++;
+							blockCount++;
 						}
 						this.textBoxStatusLoader.AppendText("Прошивка устройства...");
 						// Integer division, so with a Maximum of 100 and 3 blocks each step is 33
 						// and the bar stops at 99. A zero-length file makes the divisor zero, and
 						// the outer catch handles that.
-						int value = this.progressBar1.Maximum / num;
-						int num4 = num - 1;
-						for (int i = 0; i <= num4; i++)
+						int progressStep = this.progressBar1.Maximum / blockCount;
+						for (int i = 0; i < blockCount; i++)
 						{
-							byte[] bufValue5;
-							bool flag5;
-							this.protocol.SendFirmwareBlock(array, (ushort)i, (uint)fileInfo.Length, BIDUTCommand.SEND_FIRMWARE_BLOCK, 9, out bufValue5, out flag5);
-							if (!flag5)
+							this.protocol.SendFirmwareBlock(firmware, (ushort)i, (uint)fileInfo.Length, BIDUTCommand.SEND_FIRMWARE_BLOCK, 9, out byte[] blockReply, out bool blockVerified);
+							if (!blockVerified)
 							{
 								throw new IOException();
 							}
-							this.progressBar1.Value = this.progressBar1.Value + value;
+							this.progressBar1.Value = this.progressBar1.Value + progressStep;
 						}
 					}
 					this.progressBar1.Value = 0;
 					this.textBoxStatusLoader.Text = "Прошивка завершена успешно";
 					// Blocks the UI thread for three seconds before reading the version back.
 					Thread.Sleep(3000);
-					int infoSensor2 = this.protocol.GetInfoSensor(BIDUTCommand.READ_VERSION_SOFTWARE, 1024, out bufValue3, out flag3);
-					if (bufValue3[5] != 0)
+					this.protocol.GetInfoSensor(BIDUTCommand.READ_VERSION_SOFTWARE, 1024, out byte[] newVersionReply, out bool newVersionVerified);
+					if (newVersionReply[5] != 0)
 					{
-						this.LabelStatus.Text = "Версия ПО в устройстве: " + bufValue3[5].ToString() + "." + bufValue3[6].ToString();
+						this.LabelStatus.Text = "Версия ПО в устройстве: " + newVersionReply[5].ToString() + "." + newVersionReply[6].ToString();
 					}
 					this.protocol.CloseCOMport();
 					this.EnabledButtons(true);
@@ -156,9 +143,9 @@ namespace NordeNo
 		/// <summary>
 		/// Also resets the cursor, which is why each exit path calls it.
 		/// </summary>
-		private void EnabledButtons(bool flag)
+		private void EnabledButtons(bool enabled)
 		{
-			if (!flag)
+			if (!enabled)
 			{
 				this.butOpenFile.Enabled = false;
 				this.butUpdateFirmware.Enabled = false;
@@ -193,7 +180,7 @@ namespace NordeNo
 
 		private COMport setup = new COMport();
 
-		private SerialPortHelper COMport = new SerialPortHelper(new COMport());
+		private SerialPortHelper serialPort = new SerialPortHelper(new COMport());
 
 		private FormMain main = new FormMain();
 	}

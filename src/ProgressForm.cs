@@ -14,8 +14,7 @@ namespace NordeNo
 		/// </summary>
 		public Label LabelStatus()
 		{
-			Label labelStatusLoad = this.labelStatusLoad;
-			return labelStatusLoad;
+			return this.labelStatusLoad;
 		}
 	}
 }
