@@ -74,7 +74,7 @@ namespace NordeNo
         /// </summary>
         ProtocolBIDUT protocol = new ProtocolBIDUT();
         COMport setup = new COMport();
-        SerialPortHelper COMport = new SerialPortHelper(new COMport());
+        SerialPortHelper serialPort = new SerialPortHelper(new COMport());
 
         /// <summary>
         /// These images are the cell values of the "+" and "−" columns in every row added in code.
@@ -265,7 +265,7 @@ namespace NordeNo
             if (!Revesion()) return;
             // The port is opened only when it is not open already. Reading, by contrast, always
             // closes and reopens it.
-            if (!COMport.IsOpened())
+            if (!serialPort.IsOpened())
             {
                 try
                 {
@@ -646,7 +646,7 @@ namespace NordeNo
             // Controls stay disabled until the last step below or an Errors call.
             Cursor.Current = Cursors.WaitCursor;
             closeEventsUser(false);
-            if (COMport.IsOpened() == true)
+            if (serialPort.IsOpened() == true)
             {
                 protocol.CloseCOMport();
             }
@@ -1201,7 +1201,7 @@ namespace NordeNo
 
                 ProgressForm progressForm = new ProgressForm();
                 if (!Revesion()) return;
-                if (COMport.IsOpened())
+                if (serialPort.IsOpened())
                 {
                     protocol.CloseCOMport();
                 }
@@ -1218,7 +1218,7 @@ namespace NordeNo
             {
                 ProgressForm progressForm = new ProgressForm();
                 if (!Revesion()) return;
-                if (COMport.IsOpened())
+                if (serialPort.IsOpened())
                 {
                     protocol.CloseCOMport();
                 }
