@@ -71,10 +71,8 @@ namespace NordeNo
             out bool SuccessfulVerification) // Answer
         {
             byte[] ReadAnswer;
-            bool SUCCESSFUL;
-            Commands(len, command, out ReadAnswer, out SUCCESSFUL);
+            Commands(len, command, out ReadAnswer, out SuccessfulVerification);
             status = ReadAnswer;
-            SuccessfulVerification = SUCCESSFUL;
             //---------------
             if (!SuccessfulVerification) return 1;
             else
@@ -196,7 +194,7 @@ namespace NordeNo
                 {
                     _SuccessfulVerification = true;
                     ReadAnswer = new byte[count];
-                    Array.Copy((byte[])BufferRead, ReadAnswer, ReadAnswer.Length);
+                    Array.Copy(BufferRead, ReadAnswer, ReadAnswer.Length);
                 }
 
             }
@@ -245,7 +243,7 @@ namespace NordeNo
                 {
                     _SuccessfulVerification = true;
                     ReadAnswer = new byte[count];
-                    Array.Copy((byte[])BufferRead, ReadAnswer, ReadAnswer.Length);
+                    Array.Copy(BufferRead, ReadAnswer, ReadAnswer.Length);
                     // Return codes: 0 means the device reported byte4 and byte5 both equal to 1,
                     // and 2 means byte4 is not 1. The code returns 1 for everything else,
                     // including no reply or a wrong command.
@@ -266,11 +264,7 @@ namespace NordeNo
         } //очистка областей прошивок
         public void ReadSettings(byte Command, int len, out byte[] ReadAnswer, out bool SuccessfulVerification)
         {
-            byte[] _ReadAnswer;
-            bool SUCCESSFUL;
-            Commands(len, Command, out _ReadAnswer, out SUCCESSFUL);
-            ReadAnswer = _ReadAnswer;
-            SuccessfulVerification = SUCCESSFUL;
+            Commands(len, Command, out ReadAnswer, out SuccessfulVerification);
         } //считывание настроек датчика
         public void WriteSettings(
             byte Command, out byte[] _Answer2, int Rows, int _Address, int _TypeTable, out bool _SuccessfulVerification,
@@ -339,7 +333,7 @@ namespace NordeNo
                 {
                     _SuccessfulVerification = true;
                     _Answer2 = new byte[count];
-                    Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
+                    Array.Copy(BufferRead, _Answer2, _Answer2.Length);
                 }
 
             }
@@ -348,11 +342,7 @@ namespace NordeNo
         {
             // Here 2007 is 500 rows * 4 + 7, which matches the volume table reply.
             int len = 2007;
-            bool SUCCESSFUL;
-            byte[] ReadVolume;
-            Commands(len, Command, out ReadVolume, out SUCCESSFUL);
-            _Answer2 = ReadVolume;
-            SuccessfulVerification = SUCCESSFUL;
+            Commands(len, Command, out _Answer2, out SuccessfulVerification);
         } //считывание таблицы объема жидкости
         public void WriteVolume(byte Command, int len, int[] Table, out byte[] _Answer2, out bool _SuccessfulVerification)
         {
@@ -398,7 +388,7 @@ namespace NordeNo
                 {
                     _SuccessfulVerification = true;
                     _Answer2 = new byte[count];
-                    Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
+                    Array.Copy(BufferRead, _Answer2, _Answer2.Length);
                 }
             }
         } //запись таблицы объема жидкости
@@ -407,12 +397,8 @@ namespace NordeNo
             // The Rows argument is overridden, so the expected length is always 500 * 2 + 7 =
             // 1007.
             Rows = TABLE_ROWS;
-            int len = (int)Rows * 2 + 7;
-            byte[] _Answer2;
-            bool _SuccessfulVerification;
-            Commands(len, Command, out _Answer2, out _SuccessfulVerification);
-            Answer = _Answer2;
-            SuccessfulVerification = _SuccessfulVerification;
+            int len = Rows * 2 + 7;
+            Commands(len, Command, out Answer, out SuccessfulVerification);
         } //считывание таблицы относ. значений
         public void WriteRelativeValue(byte Command, int[] Table, out byte[] _Answer2, out bool _SuccessfulVerification)
         {
@@ -443,7 +429,7 @@ namespace NordeNo
             // As in SendFirmwareBlock, this copies without checking the command byte or the result
             // of verification, and it leaves out the last CRC byte.
             _Answer2 = new byte[count];
-            if (BufferRead != null) Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
+            if (BufferRead != null) Array.Copy(BufferRead, _Answer2, _Answer2.Length);
         } //запись таблицы относ. значений
         public void DebugBIDut(byte Command, byte power, out byte[] _Answer2, out bool _SuccessfulVerification)
         {
@@ -480,7 +466,7 @@ namespace NordeNo
                 {
                     _SuccessfulVerification = true;
                     _Answer2 = new byte[count];
-                    Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
+                    Array.Copy(BufferRead, _Answer2, _Answer2.Length);
                 }
             }
         } // Запись в DUT осциллографом
@@ -518,7 +504,7 @@ namespace NordeNo
                     // Here one extra byte is copied, because CheckBytes returns the last index
                     // rather than the length. The copy then covers the whole frame, CRC included.
                     _Answer2 = new byte[count + 1];
-                    Array.Copy((byte[])BufferRead, _Answer2, _Answer2.Length);
+                    Array.Copy(BufferRead, _Answer2, _Answer2.Length);
                 }
             }
         }
@@ -544,7 +530,7 @@ namespace NordeNo
         private int CheckBytes(byte[] answer, out bool _SuccessfulVerification)
         {
             _SuccessfulVerification = true;
-            byte item, ua;
+            byte item;
             int Count = 0;
             try
             {
@@ -623,7 +609,7 @@ namespace NordeNo
             // A frame starts only on 0xAA with the parser idle (Count 0). Because the bytes are
             // parsed in place in the same array, BufferCheck[0] must already hold 0xAA, so a reply
             // that does not begin with the marker at index 0 is never accepted.
-            if ((buffer.Equals(FIRST_BYTE)) && (BufferCheck[0] == 170) && (Count == 0))// Проверка на первый байт пакета
+            if ((buffer.Equals(FIRST_BYTE)) && (BufferCheck[0] == FIRST_BYTE) && (Count == 0))// Проверка на первый байт пакета
             {
                 Flag = 1; // выбор режима работы, который далее проверяем
                 Count = 1;
