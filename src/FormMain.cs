@@ -252,12 +252,12 @@ namespace NordeNo
         void ButWriteData_Click(object sender, EventArgs e)
         {
             int CountRows, typeTable;
-            int count = 0;
+            int flags = 0;
             // The coefficient stays 0 and flag bit 0 stays clear unless the checkbox is checked.
             double LiquidCoefficient = 0;
             uint TypeLiquidCoefficient = 0;
-            int lengthBytes = 1024;
-            int lengthBytes2 = 4096;
+            int range1024 = 1024;
+            int range4096 = 4096;
             
             Cursor.Current = Cursors.WaitCursor;
             closeEventsUser(false);
@@ -306,7 +306,7 @@ namespace NordeNo
                 Errors("Ошибка при записи", "Количетсво точек больше длины датчика уровня топлива. Необходимо удалить точки до длины ДУТа.", "Не верное количество точек, Ошибка при записи.");
                 return;
             }
-            if (int.TryParse(TextBoxAddressBIDut.Text, out int int_check) == false || int_check < 0 || int_check > 255)
+            if (int.TryParse(TextBoxAddressBIDut.Text, out int address) == false || address < 0 || address > 255)
             {
                 Errors("Ошибка при записи", "Неправильный сетевой адрес", "Неверный сетевой адрес");
                 return;
@@ -316,7 +316,7 @@ namespace NordeNo
             // With 1024 the largest accepted unit value is 1023, and with 4096 it is 4095.
             if (comboBoxRange.SelectedIndex == 0)
             {
-                if (CorrectValueCell(lengthBytes, out typeTable, out CountRows) == false)
+                if (CorrectValueCell(range1024, out typeTable, out CountRows) == false)
                 {
                     Cursor.Current = Cursors.Default;
                     closeEventsUser(true);
@@ -326,7 +326,7 @@ namespace NordeNo
             }
             else
             {
-                if (CorrectValueCell(lengthBytes2, out typeTable, out CountRows) == false)
+                if (CorrectValueCell(range4096, out typeTable, out CountRows) == false)
                 {
                     Cursor.Current = Cursors.Default;
                     closeEventsUser(true);
@@ -338,7 +338,7 @@ namespace NordeNo
             {
                 // Bit 0 of the flag byte marks the liquid coefficient as enabled. The read side
                 // tests the same bit in answer[11].
-                count |= 1;
+                flags |= 1;
                 bool check_TextBoxLiquidCoefficient = double.TryParse(TextBoxLiquidCoefficient.Text, out LiquidCoefficient);
                 // The coefficient goes to the device as a whole number in units of 0.00001, so
                 // 0.65535 becomes 65535 (0xFFFF), the largest value the 16-bit field holds. The
@@ -359,16 +359,16 @@ namespace NordeNo
                     return;
                 }
             }
-            else count &= ~(1 << 0);
+            else flags &= ~(1 << 0);
             // Bit 1 of the flag byte marks the 4096 range. It is cleared for 1024. On reading,
             // answer[11] & 2 sets ChoosenRange and comboBoxRange from this bit.
             if (comboBoxRange.SelectedIndex == 0)
-                count &= ~(1 << 1);
+                flags &= ~(1 << 1);
             else
-                count |= 1 << 1;
+                flags |= 1 << 1;
             // Запись настроек
 
-            protocol.WriteSettings(BIDUTCommand.WRITE_SETTINGS, out byte[] answer2, CountRows, int_check, typeTable, out bool check_WriteSettings, TypeLiquidCoefficient, Offset, LengthDUT, (byte)count);
+            protocol.WriteSettings(BIDUTCommand.WRITE_SETTINGS, out byte[] answer2, CountRows, address, typeTable, out bool check_WriteSettings, TypeLiquidCoefficient, Offset, LengthDUT, (byte)flags);
             if (ExceptionPowerOff(answer2) == false) { return; }
             if (check_WriteSettings == false)
             {
@@ -444,11 +444,9 @@ namespace NordeNo
         bool CorrectValueCell(int Range, out int typeTable, out int countRows)
         {
             // relative type:0 volume type:1 calculation type:2
-            int TypeTable;
             int RowCount = 0;
             if (RadioButtonRevation.Checked == true)
             {
-                TypeTable = 0;
                 RowCount = DataGridViewRelative.Rows.Count;
                 // The loop starts at row 1 and compares each row with the one above it.
                 // Convert.ToInt32 turns a null cell into 0.
@@ -482,7 +480,6 @@ namespace NordeNo
             }
             else if (RadioButtonVolume.Checked == true)
             {
-                 TypeTable = 1;
                 RowCount = DataGridViewVolume.Rows.Count;
                 for (int i = 1; i < RowCount; i++)
                 {
@@ -506,7 +503,6 @@ namespace NordeNo
             }
             else
             {
-                TypeTable = 2;
                 RowCount = DataGridViewCalculation.Rows.Count;
                 for (int i = 1; i < RowCount; i++)
                 {
@@ -666,7 +662,7 @@ namespace NordeNo
             // and re-enables the controls.
             protocol.ReadSettings(BIDUTCommand.READ_SETTINGS, lengthReadBytes, out byte[] answer, out bool check_ReadSettings);
             uint typeLiquidCoefficient;
-            double LiquidCoefficient,Offset;
+            double LiquidCoefficient;
             if (check_ReadSettings == false)
             {
                 Errors("Ошибка при считывании", "Контрольная сумма не совпала[1]", "Нет ответа от устройства");
@@ -857,9 +853,8 @@ namespace NordeNo
         // добавление  строки          
         void DataGridViewVolume_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            bool check_TextBoxLengthDUT;
             int LengthDUT;
-            check_TextBoxLengthDUT = int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
+            int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
             if (e.ColumnIndex == 0)
                 if(DataGridViewVolume.Rows.Count <= 499)
                 {
@@ -929,9 +924,8 @@ namespace NordeNo
         void DataGridViewRelative_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
-            bool check_TextBoxLengthDUT;
             int LengthDUT;
-            check_TextBoxLengthDUT = int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
+            int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
             if (e.ColumnIndex == 0)
                 if (DataGridViewRelative.Rows.Count <= 499)
                 {
@@ -995,9 +989,8 @@ namespace NordeNo
         }
         void DataGridViewCalculation_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            bool check_TextBoxLengthDUT;
             int LengthDUT;
-            check_TextBoxLengthDUT = int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
+            int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
             if (e.ColumnIndex == 0)
                 if (DataGridViewCalculation.Rows.Count <= 499)
                 {
@@ -1199,7 +1192,6 @@ namespace NordeNo
             if (DEBUG == true)
             {
 
-                ProgressForm progressForm = new ProgressForm();
                 if (!Revesion()) return;
                 if (serialPort.IsOpened())
                 {
@@ -1216,7 +1208,6 @@ namespace NordeNo
             }
             else
             {
-                ProgressForm progressForm = new ProgressForm();
                 if (!Revesion()) return;
                 if (serialPort.IsOpened())
                 {
@@ -1342,9 +1333,8 @@ namespace NordeNo
         private void TextBoxLengthDUT_KeyUp(object sender, KeyEventArgs e)
         {
             DutLenght();
-            bool check_TextBoxLengthDUT;
             int LengthDUT;
-            check_TextBoxLengthDUT = int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
+            int.TryParse(TextBoxLengthDUT.Text, out LengthDUT);
             if (e.KeyCode == Keys.Return)
             {
                 if (LengthDUT < 300)
@@ -1457,7 +1447,6 @@ namespace NordeNo
             for (int i = DataGridViewCalculation.Rows.Count; i < Math.Min(LengthDUT / 10, 500); i++)
             { 
                 DataGridViewVolume.Rows.Add(new Object[] { addRow, i + 1, 0, 0, removeRow });
-                int startCount = DataGridViewRelative.Rows.Count;
                 DataGridViewRelative.Rows.Add(new Object[] { addRow, i + 1, (i + 1) * 10,0, removeRow });
                 DataGridViewCalculation.Rows.Add(new Object[] { addRow, i + 1, (i + 1) * 10,0, removeRow });
             }
